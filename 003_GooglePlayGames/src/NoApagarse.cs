@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NoApagarse : MonoBehaviour 
+{
+    void Start()
+    {
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class PermiteRocaChafe : MonoBehaviour 
+{
+    private CosasQueDanPorCulo Pedrolo;
+
+    void Start()
+    {
+        GameObject Pelotazo = GameObject.Find("RocaPersecutora");
+
+        if (Pelotazo != null)
+        {
+            Pedrolo = Pelotazo.GetComponent <CosasQueDanPorCulo>();
+        }
+        
+        if (Pedrolo == null)
+        {
+            Debug.Log ("Cannot find 'TipoDeBola' script");
+        }
+        
+    }
+
+    void OnTriggerEnter(Collider other) 
+    {
+        Pedrolo.MataAlJugador=true;
+    }
+}

@@ -1,0 +1,60 @@
+/*
+ * Saves and loads one byte array through the games platform's state slots and acts as its own
+ * listener for the results. SaveToCloud uploads mySaveState only while the local user is signed
+ * in. When the saved copies disagree, the platform receives whatever the Conflicto field holds.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+using GoogleMobileAds.Api;
+
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.Events;
+using GooglePlayGames.BasicApi.SavedGame;
+
+using UnityEngine.SocialPlatforms;
+
+public class SaveCloud : GooglePlayGames.BasicApi.OnStateLoadedListener {
+
+    // conflicto: Sirve para decidir en caso de conflicto (Dos saves diferentes por ejemplo)
+    public byte[] Conflicto;
+    public Text texto;
+
+    public byte[] mySaveState;
+
+    public void SaveProgress() {
+    }
+
+    void SaveToCloud() {
+        if (Social.localUser.authenticated) {
+            int a = 0;
+            ((PlayGamesPlatform)Social.Active).UpdateState(a, mySaveState, this);
+        }
+    }
+
+    public void OnStateSaved(bool success, int slot) {
+    }
+
+    public void Load() {
+
+        LoadState();
+
+    }
+
+    void LoadState() {
+
+        // Slot 0 is also the slot SaveToCloud writes, so a load reads back what a save wrote.
+        int a = 0;
+
+        ((PlayGamesPlatform)Social.Active).LoadState(a, this);
+    }
+
+    public void OnStateLoaded(bool success, int slot,byte[] data) {
+    }
+
+    public byte[] OnStateConflict(int slot,byte[] local,byte[] server) {
+        // Both the local and the server bytes are ignored; the result is Conflicto as set
+        // beforehand, or null if it was never set.
+        return Conflicto;
+    }
+}
