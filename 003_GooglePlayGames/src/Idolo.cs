@@ -5,12 +5,12 @@ public class Idolo : MonoBehaviour {
 	public GameObject ObjetoAQuitar;
 	public GameObject Base;
 	public AudioClip Sonido;
-	CosasQueDanPorCulo Pedrolo;
+	chafar Pedrolo;
 
 	void Start () {
 		GameObject go = GameObject.Find("RocaPersecutora");
 		if(go != null){
-			Pedrolo = go.GetComponent<CosasQueDanPorCulo>();
+			Pedrolo = go.GetComponent<chafar>();
 		}
 		if(Pedrolo == null){
 			Debug.Log("Cannot find 'TipoDeBola' script");

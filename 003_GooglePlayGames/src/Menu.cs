@@ -3,7 +3,6 @@ using com.microeyes.admob;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine.SocialPlatforms;
-using Facebook;
 using UnityEngine.UI;
 
 public class Menu : MonoBehaviour {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PermiteRocaChafe : MonoBehaviour 
 {
-    private CosasQueDanPorCulo Pedrolo;
+    private chafar Pedrolo;
 
     void Start()
     {
@@ -10,7 +10,7 @@ public class PermiteRocaChafe : MonoBehaviour
 
         if (Pelotazo != null)
         {
-            Pedrolo = Pelotazo.GetComponent <CosasQueDanPorCulo>();
+            Pedrolo = Pelotazo.GetComponent <chafar>();
         }
         
         if (Pedrolo == null)

@@ -5,12 +5,9 @@
  */
 using UnityEngine;
 using UnityEngine.UI;
-using GoogleMobileAds.Api;
 
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Events;
-using GooglePlayGames.BasicApi.SavedGame;
 
 using UnityEngine.SocialPlatforms;
 

@@ -2,16 +2,11 @@
  * Level buttons call EntrarNivel with a level number starting at 1; the coroutine turns it into an
  * index into the menu's Nivelesterminaos array.
  */
-using GoogleMobileAds.Api;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Advertisements;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Facebook.Unity;
-using UnityEngine.Purchasing;
 using UnityEngine.SocialPlatforms;
 
 
