@@ -45,6 +45,7 @@ public class FinFase : MonoBehaviour
             puntuacioncontiempo = nuevapuntuacion-tiempoenint;
 
             gameController.AddScoreFinal(puntuacioncontiempo);
+            Llevarpuntuaciones();
             PlayerPrefs.SetInt("SavedLevel"+(NumeroDeNivel), 1);
             NumeroDeNivel = NumeroDeNivel+1;
 

@@ -175,11 +175,14 @@ public class Menu : MonoBehaviour {
 		PrimeraVezArrancado = PlayerPrefs.GetInt("PrimeraVezArrancao");
 		if(Sonidoonoff == 0){AudioListener.pause = false;toggleTxt = true;ELtogle.GetComponent<Toggle>().isOn = true;}
 		else{AudioListener.pause = true;toggleTxt = false;ELtogle.GetComponent<Toggle>().isOn = false;}
+		GoogleActivado = PlayerPrefs.GetInt("GooglePlay");
+		if(GoogleActivado == 1){ELtogleaut.GetComponent<Toggle>().isOn = true;PlayGamesPlatform.Activate();Social.localUser.Authenticate((bool success) => {});}
+		else{ELtogleaut.GetComponent<Toggle>().isOn = false;}
 		systemmemory = SystemInfo.systemMemorySize;
 		if(PrimeraVezArrancado == 0){
-		if(systemmemory <= 512){QualitySettings.SetQualityLevel(0, true);qualityLevel = QualitySettings.GetQualityLevel();}
 		PlayerPrefs.SetInt("Graficas",5);
 		QualitySettings.SetQualityLevel(5, true);PlayerPrefs.SetInt("PrimeraVezArrancao",1);
+		if(systemmemory <= 512){QualitySettings.SetQualityLevel(0, true);qualityLevel = QualitySettings.GetQualityLevel();}
 		}
 		for (int i = 0; i < Nivelesterminaos.Length; i ++) {
 			Nivelesterminaos [i] = PlayerPrefs.GetInt ("SavedLevel" + NumeroDeNivel);

@@ -20,6 +20,7 @@ public class SaveCloud : GooglePlayGames.BasicApi.OnStateLoadedListener {
     public byte[] mySaveState;
 
     public void SaveProgress() {
+        SaveToCloud();
     }
 
     void SaveToCloud() {
@@ -47,6 +48,9 @@ public class SaveCloud : GooglePlayGames.BasicApi.OnStateLoadedListener {
     }
 
     public void OnStateLoaded(bool success, int slot,byte[] data) {
+        if (success) {
+            mySaveState = data;
+        }
     }
 
     public byte[] OnStateConflict(int slot,byte[] local,byte[] server) {

@@ -28,9 +28,10 @@ public class ScriptNivelBoton : MonoBehaviour {
         // Level 1 maps to index 0, level 3 to index 2.
         numero2 = numero - 1;
 
-        // The one-second wait happens only when that level's entry is nonzero.
+        // Only a level whose entry is nonzero is loaded, a second after the press.
         if (menu.Nivelesterminaos[numero2] != 0) {
             yield return new WaitForSeconds(1f);
+            SceneManager.LoadScene(numero);
         }
     }
 }
