@@ -17,4 +17,17 @@ public class PuntuacionTests : Escena
         Assert.True(pickup == null);
         Assert.Equal(2, Count("explosion"));
     }
+
+    [Fact]
+    public void Pickup_ignores_a_Fronteras_contact()
+    {
+        var gc = Level();
+        var pickup = Add<Destruccionporcolision>("Moneda", p => { p.scoreValue = 10; p.explosion = Obj("explosion"); });
+        Engine.Step(0.02f);
+        Enter(pickup, Add<SphereCollider>(Obj("Borde", "Fronteras")).gameObject);
+        Engine.Step(0.02f);
+        Assert.Equal(0, gc.score);
+        Assert.True(pickup != null);
+        Assert.Equal(1, Count("explosion"));
+    }
 }
