@@ -90,7 +90,7 @@ public class GameController : PimpedMonoBehaviour {
 		Tiempo+= Time.deltaTime; 
 		tiempoenint = Mathf.FloorToInt (Tiempo);
 		int minutes = tiempoenint /60;
-		float seconds = Tiempo%60;
+		int seconds = tiempoenint%60;
 		TimeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 		TimeTextSomb.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 		if(gameOver){StartCoroutine(Empezardenuevo());}
