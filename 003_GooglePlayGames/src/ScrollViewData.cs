@@ -230,7 +230,7 @@ public class ScrollViewData {
         // moves the view about 3.2 units in a 0.016 s frame.
         scrollPosition += finalVel * Time.deltaTime;
         
-        if(factor >= inertiaTime){
+        if(factor >= 1){
           // We've stopped - do nothing else
           scrollVelocity = new Vector2(0,0);
         }
