@@ -10,12 +10,15 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, timeSinceLevelLoad, timeScale = 1, fixedDeltaTime = 0.02f;
+        public static float time, deltaTime, unscaledDeltaTime, timeSinceLevelLoad, timeScale = 1, fixedDeltaTime = 0.02f;
+        internal static float realtimeSinceStartup;
 
-        internal static void Reset() { time = deltaTime = timeSinceLevelLoad = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { time = deltaTime = unscaledDeltaTime = timeSinceLevelLoad = realtimeSinceStartup = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
 
         internal static void Advance(float seconds)
         {
+            unscaledDeltaTime = seconds;
+            realtimeSinceStartup += seconds;
             deltaTime = seconds * timeScale;
             time += deltaTime;
             timeSinceLevelLoad += deltaTime;
