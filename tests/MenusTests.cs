@@ -244,7 +244,7 @@ public class MenusTests : Escena
         Key(KeyCode.Escape);
         Click(100, 410); Click(100, 130);       // Options, sound off
         Assert.True(AudioListener.pause); Assert.Equal(1, PlayerPrefs.GetInt("Sonido"));
-        Click(100, 100); Click(600, 400);       // Graphics Options, grid row 4
+        Click(100, 60); Click(600, 400);        // Graphics Options, grid row 4
         Engine.Step(0.02f);
         Assert.Equal(4, QualitySettings.GetQualityLevel()); Assert.Equal(4, PlayerPrefs.GetInt("Graficas"));
         Assert.True(fondo.enabled && fog.activeInHierarchy); Assert.Equal(100, cam.farClipPlane);
@@ -322,16 +322,18 @@ public class MenusTests : Escena
     }
 
     [Fact]
-    public void J59_MuestraDeNivel_freezes_time_until_game_time_has_passed()
+    public void J59_MuestraDeNivel_freezes_time_until_the_card_has_faded()
     {
         var t = Add<GUITexture>("Carta");
         Add<MuestraDeNivel>(t.gameObject);
         Assert.Equal(0, Time.timeScale); Assert.Equal(new Rect(0, 0, 800, 480), t.pixelInset);
-        Run(5);
+        Run(2.9f);
         Assert.Equal(0, Time.timeScale); Assert.Equal(0.5f, t.color.a);
-        Time.timeScale = 0.5f;
-        Run(7);
+        Run(2);
         Assert.Equal(1, Time.timeScale); Assert.True(t.enabled && t.color.a >= 0.95f);
+        Time.timeScale = 0;                     // a pause later holds
+        Run(4);
+        Assert.Equal(0, Time.timeScale);
     }
 
     [Fact]

@@ -325,14 +325,16 @@ public class TableroTests : Escena
     {
         var ball = Ball();
         var cam = Add<Camera>("Cam");
-        var giro = Add<Girarla>("Giro", g => { g.CamaraRotar = cam; g.enabled = false; g.RotacionGradosPorSegundo = 90; g.RotacionCuantoRota = 90; });
+        var giro = Add<Girarla>("Giro", g => { g.CamaraRotar = cam; g.enabled = false; });
         Run(1);
         Assert.True(cam.transform.rotation == Quaternion.identity);
         Enter(giro, ball);
-        Run(2);
-        Assert.InRange(cam.transform.rotation.eulerAngles.y, 89.9f, 92);
+        Run(4.1f);
+        Assert.InRange(cam.transform.rotation.eulerAngles.y, 179.9f, 181);
         Assert.True(giro.enabled);
-        Run(1.1f);
+        Run(2.8f);
+        Assert.True(giro.enabled);
+        Run(0.3f);
         Assert.False(giro.enabled);
     }
 
@@ -343,6 +345,11 @@ public class TableroTests : Escena
         var suelo = Add<MeshCollider>("Suelo", m => m.convex = true);
         var hoyo = Add<Bujero>("Hoyo", b => b.Objeto = suelo.gameObject);
         Enter(hoyo, ball);
+        Assert.False(suelo.convex);
+        Exit(hoyo, ball);
+        Run(0.5f);
+        Enter(hoyo, ball);
+        Run(0.7f);
         Assert.False(suelo.convex);
         Exit(hoyo, ball);
         Run(0.9f);

@@ -1,6 +1,6 @@
 /*
  * While the player is inside this trigger, Objeto's MeshCollider is made non-convex; one second
- * after the player leaves, it becomes convex again.
+ * after the player leaves, it becomes convex again, unless the player has come back in by then.
  */
 using UnityEngine;
 using System.Collections;
@@ -12,6 +12,7 @@ public class Bujero : MonoBehaviour {
 	{
 		if (other.tag == "Player")
 		{
+			StopAllCoroutines();
 			Objeto.transform.GetComponent<MeshCollider>().convex = false;
 		}
 	}

@@ -27,7 +27,8 @@ public class Girarla : MonoBehaviour {
 		CamaraRotar.transform.rotation = Quaternion.AngleAxis(rotationY + (Time.deltaTime * RotacionGradosPorSegundo), Vector3.up);
 	    totalRotation += Time.deltaTime * RotacionGradosPorSegundo;
 		
-		StartCoroutine (QuitarElGirar ());
+		if (Mathf.Abs(totalRotation) >= Mathf.Abs(RotacionCuantoRota))
+			StartCoroutine (QuitarElGirar ());
 	}
 	
 

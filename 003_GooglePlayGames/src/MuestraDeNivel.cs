@@ -1,9 +1,9 @@
 /*
  * Freezes time on load and stretches the GUITexture over the screen. While sceneStarting is true,
- * Update starts a new EndScene coroutine every frame. Each one waits Tiempodeespera seconds, then
- * steps the texture toward black and sets the time scale back to 1 once alpha reaches 0.95.
- * StartScene fades toward clear, and below 0.05 alpha it hides the texture and clears
- * sceneStarting.
+ * Update starts a new EndScene coroutine every frame. Each one waits Tiempodeespera real seconds,
+ * then steps the texture toward black; once alpha reaches 0.95 it sets the time scale back to 1,
+ * clears sceneStarting and stops the EndScene coroutines still waiting. StartScene fades toward
+ * clear, and below 0.05 alpha it hides the texture and clears sceneStarting.
  */
 using UnityEngine;
 using System.Collections;
@@ -43,7 +43,7 @@ public class MuestraDeNivel : MonoBehaviour {
 	void FadeToBlack ()
 	{
 		// Lerp the colour of the texture between itself and black.
-		guiTexture.color = Color.Lerp(guiTexture.color, Color.black, fadeSpeed * Time.deltaTime);
+		guiTexture.color = Color.Lerp(guiTexture.color, Color.black, fadeSpeed * Time.unscaledDeltaTime);
 	}
 	
 	
@@ -67,7 +67,7 @@ public class MuestraDeNivel : MonoBehaviour {
 	
 	IEnumerator EndScene()
 	{
-		yield return new WaitForSeconds(Tiempodeespera);
+		yield return new WaitForSecondsRealtime(Tiempodeespera);
 		// Make sure the texture is enabled.
 		guiTexture.enabled = true;
 		// Start fading towards black.
@@ -76,6 +76,8 @@ public class MuestraDeNivel : MonoBehaviour {
 		if(guiTexture.color.a >= 0.95f)
 		{
 			Time.timeScale = 1;
+			sceneStarting = false;
+			StopAllCoroutines();
 		}
 	}
 	

@@ -378,7 +378,7 @@ public class PauseMenu : PimpedMonoBehaviour {
 			{
 				// Opens the graphics panel; that panel's back button returns here, not to the main
 				// buttons.
-				if(GUI.Button (new Rect (Screen.width/boton4.posicionXBoton4, Screen.width/boton4.posicionYBoton4, Screen.width/boton4.anchoBoton4, Screen.height/boton4.altoBoton4), "Graphics Options", fuente))
+				if(GUI.Button (new Rect (Screen.width/boton4.posicionXBoton4, Screen.height/boton4.posicionYBoton4, Screen.width/boton4.anchoBoton4, Screen.height/boton4.altoBoton4), "Graphics Options", fuente))
 				{
 					Grafisoptions = true;	
 					Opciones = false;

@@ -80,8 +80,6 @@ public class PrenderFuegoAcosas : PimpedMonoBehaviour {
 				Instantiate (explosion2, transform.position, explosion2.transform.rotation);
 				AudioSource.PlayClipAtPoint(Sonido2, transform.position);
 
-				// Clearing the flag here changes the check below in the same call: with
-				// MataAlJugador also set, one contact puts out a burning ball and then kills it.
 				if (TeQuitaElFuego == true)
 				{ 
 				ParticulasDeFuego.GetComponent<ParticleSystem>().Stop();
@@ -92,7 +90,7 @@ public class PrenderFuegoAcosas : PimpedMonoBehaviour {
 				// The delay keeps the object in place while explosion2 and Sonido2 play.
 				StartCoroutine (prenderfuego());
 			}
-			if (MataAlJugador == true && tipodebola.Pelotadefuego == false)
+			else if (MataAlJugador == true && tipodebola.Pelotadefuego == false)
 			{
 				Instantiate (explosion, other.transform.position, other.transform.rotation);
 				AudioSource.PlayClipAtPoint(Sonido, other.transform.position);

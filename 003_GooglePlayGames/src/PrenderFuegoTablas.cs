@@ -59,6 +59,7 @@ public class PrenderFuegoTablas : PimpedMonoBehaviour
     {
         if (other.tag == "Player") 
         {
+			bool ardia = tipodebola.Pelotadefuego;
 			if (tipodebola.Pelotadefuego) 
 			{
                 Instantiate(explosion2, transform.position, explosion2.transform.rotation);
@@ -77,7 +78,7 @@ public class PrenderFuegoTablas : PimpedMonoBehaviour
 				other.gameObject.transform.parent = gameObject.transform;
 			}
 			
-			if (MataAlJugador && tipodebola.Pelotadefuego != true)
+			if (MataAlJugador && ardia != true)
 			{
 				Instantiate (explosion, other.transform.position, other.transform.rotation);
 				AudioSource.PlayClipAtPoint(Sonido, other.transform.position);

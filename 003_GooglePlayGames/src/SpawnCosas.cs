@@ -1,5 +1,5 @@
 /*
- * Endless enemy spawner that Start launches. After EsperaParaSalir, each wave spawns CuantosMalos
+ * Endless enemy spawner that Start launches. After EsperaParaEmpezar, each wave spawns CuantosMalos
  * random Malos prefabs at Spaunpoint, one every EsperaParaSalir seconds, then waits EsperaOleada
  * before the next wave.
  */
@@ -24,7 +24,7 @@ public GameObject Spaunpoint;
 
 	IEnumerator SpawnWaves ()
 	{
-		yield return new WaitForSeconds (EsperaParaSalir);
+		yield return new WaitForSeconds (EsperaParaEmpezar);
 		while (true) 
 		{
 		for (int i = 0; i < CuantosMalos; i++)
