@@ -68,7 +68,9 @@ public class TableroTests : Escena
         var plat = Animado<T>("Vagoneta", init: p => set(p, b));
         var anim = plat.GetComponent<Animation>();
         Enter(plat, ball);
-        Run(3.1f);
+        Run(1.5f);
+        Enter(plat, ball);
+        Run(1.6f);
         Assert.True(plat.transform.position == b.transform.position);
         Assert.True(anim.IsPlaying("Vagoneta_TiraBola"));
         Run(1.8f);
@@ -106,7 +108,13 @@ public class TableroTests : Escena
         Assert.True(plat.transform.position == punto.transform.position);
         Assert.True(plat.GetComponent<Animation>().IsPlaying("Abre"));
         Exit(plat, ball);
-        Run(9);
+        Run(2);
+        Enter(plat, ball);
+        Run(6);
+        Assert.True(plat.EstaDentro);
+        Assert.True(plat.transform.position == punto.transform.position);
+        Exit(plat, ball);
+        Run(7);
         Assert.True(audio.isPlaying);
         Run(1);
         Assert.False(audio.isPlaying);
@@ -189,7 +197,7 @@ public class TableroTests : Escena
     public void J07_Ball_entering_takes_control_and_levels_the_board()
     {
         Control<cogercontrol>((c, piezas) => c.NivelARotarASuSitio = piezas);
-        Control<quitarcontrol>((c, piezas) => { c.NivelARotarASuSitio = piezas; c.VelocidadDeRegreso = 1; });
+        Control<quitarcontrol>((c, piezas) => { c.NivelARotarASuSitio = new[] { Add<PlayerControls>("Llana", p => p.enabled = false).gameObject, piezas[0] }; c.VelocidadDeRegreso = 1; });
     }
 
     [Fact]

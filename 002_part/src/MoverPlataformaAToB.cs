@@ -1,6 +1,6 @@
 /*
- * Once the player enters the trigger, shuttles this object endlessly between where it stood and
- * PuntoB. It plays Vagoneta_TiraBola at B and pauses two seconds at each end.
+ * Once the player first enters the trigger, shuttles this object endlessly between where it stood
+ * and PuntoB. It plays Vagoneta_TiraBola at B and pauses two seconds at each end.
  */
 using System;
 using System.Collections.Generic;
@@ -13,6 +13,7 @@ using Boo.Lang.Runtime;
 public class MoverPlataformaAToB : MonoBehaviour
 {
     public GameObject PuntoB;
+    private bool enMarcha;
     
     public MoverPlataformaAToB()
     {
@@ -20,8 +21,9 @@ public class MoverPlataformaAToB : MonoBehaviour
     
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player")
+        if (other.tag == "Player" && !enMarcha)
         {
+            enMarcha = true;
             Vector3 pointA = transform.position;
             while (true)
             {

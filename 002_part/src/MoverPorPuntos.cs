@@ -2,8 +2,9 @@
  * Carries the ball along a route of one to three waypoints and back while the player rides it,
  * with per-leg durations, optional animations and a sound each round trip. Start records the spawn
  * position as the route's home. OnTriggerEnter sets EstaDentro and loops round trips through
- * MoveObject. OnTriggerExit clears the flag five seconds after the player leaves. The loop checks
- * the flag only before each round trip, so a trip under way finishes and returns home first.
+ * MoveObject. OnTriggerExit clears the flag TiempoDeQuitarQueEstaDentro seconds after the player
+ * leaves, unless the player has come back in; coming back in keeps the loop under way. The loop
+ * checks the flag only before each round trip, so a trip under way finishes and returns home first.
  */
 using System;
 using System.Collections.Generic;
@@ -33,6 +34,8 @@ public class MoverPorPuntos : PimpedMonoBehaviour
     private Vector3 pointA;
     [Tooltip("el tiempo que tiene de retardo cuando la bola sale")]
     public int TiempoDeQuitarQueEstaDentro;
+    private bool enRuta;
+    private int entradas;
     
     public MoverPorPuntos()
     {
@@ -51,6 +54,18 @@ public class MoverPorPuntos : PimpedMonoBehaviour
         // AB is a constant true, so each check below asks whether that leg has an animation
         // enabled.
         bool AB = true;
+        // A player coming back in cancels the pending exit and keeps the loop under way instead of
+        // starting another.
+        if (other.tag == "Player")
+        {
+            entradas++;
+            if (enRuta)
+            {
+                EstaDentro = true;
+                yield break;
+            }
+            enRuta = true;
+        }
         // The array length selects the route, and any other length skips every loop.
         if (other.tag == "Player" && PuntosAMover.Length == 1)
         {
@@ -157,19 +172,26 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 }
             }
         }
-        // Reached when the loop ends, and at once for any collider that is not the player or for a
-        // route length outside one to three, so those entries also stop the sound.
-        audio.Stop();
+        // Reached when the player's loop ends, and at once for a route length outside one to three.
+        if (other.tag == "Player")
+        {
+            enRuta = false;
+            audio.Stop();
+        }
     }
     
     public virtual IEnumerator OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {
-            // EstaDentro drops five seconds after the exit, and the running loop notices the
-            // change only at its next round trip.
-            yield return new WaitForSeconds((float) 5);
-            EstaDentro = false;
+            // EstaDentro drops TiempoDeQuitarQueEstaDentro seconds after the exit unless the player
+            // came back in, and the running loop notices the change only at its next round trip.
+            int entrada = entradas;
+            yield return new WaitForSeconds((float) TiempoDeQuitarQueEstaDentro);
+            if (entrada == entradas)
+            {
+                EstaDentro = false;
+            }
         }
     }
     

@@ -97,6 +97,7 @@ public class quitarcontrol : MonoBehaviour
 
 	public void Moving ()
 	{
+		Haciendocosas = false;
 		for (var go = 0; go < NivelARotarASuSitio.Length; go ++) {
 	
 		  // The Slerp factor is total game time times VelocidadDeRegreso, so it grows as the game
@@ -106,9 +107,9 @@ public class quitarcontrol : MonoBehaviour
 		 // Each piece must carry a PlayerControls, whose euler is zeroed every frame while the
 		 // reset runs.
 		 stop.euler = Vector3.zero;
-		    if (NivelARotarASuSitio[go].transform.rotation == originalRotationValue) {
-				// Ends the reset for all pieces as soon as any one of them matches identity.
-				Haciendocosas = false;	
+		    if (NivelARotarASuSitio[go].transform.rotation != originalRotationValue) {
+				// The reset goes on until every piece matches identity.
+				Haciendocosas = true;	
 			}
 		}
 	}

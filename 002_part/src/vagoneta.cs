@@ -1,6 +1,6 @@
 /*
- * Once the player enters the trigger, shuttles the cart forever between where it stood and PuntoB,
- * waiting on MoveObject for each three-second leg and pausing two seconds at each end.
+ * Once the player first enters the trigger, shuttles the cart forever between where it stood and
+ * PuntoB, waiting on MoveObject for each three-second leg and pausing two seconds at each end.
  */
 using UnityEngine;
 using System.Collections;
@@ -9,10 +9,12 @@ using System.Collections;
 public class vagoneta : MonoBehaviour
 {
 	public GameObject PuntoB;
+	private bool enMarcha;
 	
 	public IEnumerator OnTriggerEnter (Collider other)
 	{
-		if (other.tag == "Player"){
+		if (other.tag == "Player" && !enMarcha){
+			enMarcha = true;
 			var pointA = transform.position;
 			while (true) {
 				yield return StartCoroutine(MoveObject(transform, pointA, PuntoB.transform.position, 3.0f));
