@@ -31,9 +31,9 @@ public class MoverPlataformaAToB : MonoBehaviour
                 // changes the later trips.
                 yield return StartCoroutine_Auto(MoveObject(transform, pointA, PuntoB.transform.position, 3f));
                 animation.Play("Vagoneta_TiraBola");
-                yield return new WaitForSeconds((float) 2);
+                yield return new WaitForSeconds(2);
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntoB.transform.position, pointA, 3f));
-                yield return new WaitForSeconds((float) 2);
+                yield return new WaitForSeconds(2);
             }
         }
     }

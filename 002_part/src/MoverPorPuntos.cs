@@ -82,13 +82,13 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 if (PonerAnimacion[0] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[1]));
                 if (PonerAnimacion[1] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
             }
         }
@@ -104,25 +104,25 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 if (PonerAnimacion[0] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, PuntosAMover[1].transform.position, velocidad[1]));
                 if (PonerAnimacion[1] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[0].transform.position, velocidad[2]));
                 if (PonerAnimacion[2] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[3]));
                 if (PonerAnimacion[3] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
             }
         }
@@ -144,31 +144,31 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 if (PonerAnimacion[1] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[2].transform.position, velocidad[2]));
                 if (PonerAnimacion[2] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[2].transform.position, PuntosAMover[1].transform.position, velocidad[3]));
                 if (PonerAnimacion[3] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[0].transform.position, velocidad[4]));
                 if (PonerAnimacion[4] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[5]));
                 if (PonerAnimacion[5] == AB)
                 {
                     animation.Play(AnimacionAPoner);
-                    yield return new WaitForSeconds((float) 3);
+                    yield return new WaitForSeconds(3);
                 }
             }
         }
@@ -187,7 +187,7 @@ public class MoverPorPuntos : PimpedMonoBehaviour
             // EstaDentro drops TiempoDeQuitarQueEstaDentro seconds after the exit unless the player
             // came back in, and the running loop notices the change only at its next round trip.
             int entrada = entradas;
-            yield return new WaitForSeconds((float) TiempoDeQuitarQueEstaDentro);
+            yield return new WaitForSeconds(TiempoDeQuitarQueEstaDentro);
             if (entrada == entradas)
             {
                 EstaDentro = false;

@@ -19,7 +19,7 @@ public class cambioamenu : MonoBehaviour
     
     public virtual IEnumerator Start()
     {
-        yield return new WaitForSeconds((float) 5);
+        yield return new WaitForSeconds(5);
         Application.LoadLevel("Menu");
     }
     public virtual void Main()

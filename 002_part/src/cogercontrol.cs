@@ -57,7 +57,7 @@ public partial class cogercontrol : MonoBehaviour
             IEnumerator iterator = UnityRuntimeServices.GetEnumerator(obj.transform);
             while (iterator.MoveNext())
             {
-                Transform child = ((Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform)));
+                Transform child = (Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform));
                 SetLayerRecursively(child.gameObject, 2);
                 UnityRuntimeServices.Update(iterator, child);
             }
@@ -82,7 +82,7 @@ public partial class cogercontrol : MonoBehaviour
             IEnumerator iterator = UnityRuntimeServices.GetEnumerator(obj.transform);
             while (iterator.MoveNext())
             {
-                Transform child = ((Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform)));
+                Transform child = (Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform));
                 SetLayerRecursively2(child.gameObject, 0);
                 UnityRuntimeServices.Update(iterator, child);
             }
@@ -109,7 +109,7 @@ public partial class cogercontrol : MonoBehaviour
             // the PlayerControls euler keeps that component's own smoothing from pulling the
             // object back toward the last tilt.
             NivelARotarASuSitio[i].transform.rotation = Quaternion.Slerp(NivelARotarASuSitio[i].transform.rotation, originalRotationValue, tiempecico * VelocidadDeRegreso);
-            (((PlayerControls) NivelARotarASuSitio[i].GetComponent(typeof(PlayerControls)))).euler = Vector3.zero;
+            ((PlayerControls) NivelARotarASuSitio[i].GetComponent(typeof(PlayerControls))).euler = Vector3.zero;
         }
         // Unity's Quaternion == compares by dot product with a small tolerance. Only arrays of one
         // to four entries are checked, and each check needs every entry at rest.

@@ -31,7 +31,7 @@ public class FinFase : MonoBehaviour
             Debug.Log ("Cannot find 'GameController' script");
         }
 
-        viejapuntuacion = PlayerPrefs.GetInt(("Player Score Level") + NumeroDeNivel);
+        viejapuntuacion = PlayerPrefs.GetInt("Player Score Level" + NumeroDeNivel);
     }
 
     void OnTriggerEnter(Collider other) 

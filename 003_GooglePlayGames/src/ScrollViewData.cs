@@ -370,7 +370,7 @@ public class ScrollViewData {
     // Touch y runs bottom-up and GUI y top-down: on an 800-high screen a touch at y 100 becomes
     // 700. The inverse GUI matrix then undoes GUI scaling.
     ret.y = Screen.height - ret.y;
-    ret = (Vector2)GUIDrag.GetInverseGuiMatrix().MultiplyPoint3x4( new Vector3(ret.x, ret.y, 0) );
+    ret = GUIDrag.GetInverseGuiMatrix().MultiplyPoint3x4( new Vector3(ret.x, ret.y, 0) );
     return ret;
   }
   
