@@ -51,9 +51,6 @@ public class MoverPorPuntos : PimpedMonoBehaviour
     
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        // AB is a constant true, so each check below asks whether that leg has an animation
-        // enabled.
-        bool AB = true;
         // A player coming back in cancels the pending exit and keeps the loop under way instead of
         // starting another.
         if (other.tag == "Player")
@@ -79,13 +76,13 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 // Leg 0 runs from home to the first point in velocidad[0] seconds. Yielding the
                 // started coroutine waits for the leg to finish before the animation check.
                 yield return StartCoroutine_Auto(MoveObject(transform, pointA, PuntosAMover[0].transform.position, velocidad[0]));
-                if (PonerAnimacion[0] == AB)
+                if (PonerAnimacion[0])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[1]));
-                if (PonerAnimacion[1] == AB)
+                if (PonerAnimacion[1])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
@@ -101,25 +98,25 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 yield return new WaitForSeconds(0.7f);
                 audio.Play();
                 yield return StartCoroutine_Auto(MoveObject(transform, pointA, PuntosAMover[0].transform.position, velocidad[0]));
-                if (PonerAnimacion[0] == AB)
+                if (PonerAnimacion[0])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, PuntosAMover[1].transform.position, velocidad[1]));
-                if (PonerAnimacion[1] == AB)
+                if (PonerAnimacion[1])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[0].transform.position, velocidad[2]));
-                if (PonerAnimacion[2] == AB)
+                if (PonerAnimacion[2])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[3]));
-                if (PonerAnimacion[3] == AB)
+                if (PonerAnimacion[3])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
@@ -136,36 +133,36 @@ public class MoverPorPuntos : PimpedMonoBehaviour
                 yield return new WaitForSeconds(0.7f);
                 audio.Play();
                 yield return StartCoroutine_Auto(MoveObject(transform, pointA, PuntosAMover[0].transform.position, velocidad[0]));
-                if (PonerAnimacion[0] == AB)
+                if (PonerAnimacion[0])
                 {
                     animation.Play(AnimacionAPoner);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, PuntosAMover[1].transform.position, velocidad[1]));
-                if (PonerAnimacion[1] == AB)
+                if (PonerAnimacion[1])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[2].transform.position, velocidad[2]));
-                if (PonerAnimacion[2] == AB)
+                if (PonerAnimacion[2])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[2].transform.position, PuntosAMover[1].transform.position, velocidad[3]));
-                if (PonerAnimacion[3] == AB)
+                if (PonerAnimacion[3])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[1].transform.position, PuntosAMover[0].transform.position, velocidad[4]));
-                if (PonerAnimacion[4] == AB)
+                if (PonerAnimacion[4])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);
                 }
                 yield return StartCoroutine_Auto(MoveObject(transform, PuntosAMover[0].transform.position, pointA, velocidad[5]));
-                if (PonerAnimacion[5] == AB)
+                if (PonerAnimacion[5])
                 {
                     animation.Play(AnimacionAPoner);
                     yield return new WaitForSeconds(3);

@@ -41,9 +41,8 @@ public class PlayerControls : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
-        bool invertido = true;
         Vector3 tilt = Input.acceleration;
-        if (invertidos == invertido)
+        if (invertidos)
         {
             euler.z = Mathf.Lerp(euler.z, tilt.x * RotacionMaxima, normalizedSpeed);
             euler.x = Mathf.Lerp(euler.x, -tilt.y * RotacionMaxima, normalizedSpeed);

@@ -91,10 +91,9 @@ public partial class cogercontrol : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
-        bool cogerarotacionoriginal = true;
         // Kept in a field so that Moving can scale its slerp by the physics step.
         tiempecico = Time.fixedDeltaTime;
-        if (Haciendocosas == cogerarotacionoriginal)
+        if (Haciendocosas)
         {
             Moving();
         }

@@ -25,8 +25,7 @@ public class SaveCloud : GooglePlayGames.BasicApi.OnStateLoadedListener {
 
     void SaveToCloud() {
         if (Social.localUser.authenticated) {
-            int a = 0;
-            ((PlayGamesPlatform)Social.Active).UpdateState(a, mySaveState, this);
+            ((PlayGamesPlatform)Social.Active).UpdateState(0, mySaveState, this);
         }
     }
 
@@ -42,9 +41,7 @@ public class SaveCloud : GooglePlayGames.BasicApi.OnStateLoadedListener {
     void LoadState() {
 
         // Slot 0 is also the slot SaveToCloud writes, so a load reads back what a save wrote.
-        int a = 0;
-
-        ((PlayGamesPlatform)Social.Active).LoadState(a, this);
+        ((PlayGamesPlatform)Social.Active).LoadState(0, this);
     }
 
     public void OnStateLoaded(bool success, int slot,byte[] data) {
