@@ -77,12 +77,12 @@ public class quitarcontrol : MonoBehaviour
 	{
 		Haciendocosas = true;
 		var players = (PlayerControls[])FindObjectsOfType(typeof(PlayerControls));
-		var ua= 0;
-		while (ua < players.Length) {
-			var go= players[ua].gameObject;
+		var i= 0;
+		while (i < players.Length) {
+			var go= players[i].gameObject;
 			var pc = go.GetComponent(typeof(PlayerControls)) as PlayerControls;
 			pc.enabled = false;
-			ua++;
+			i++;
 		}
 	}
 	
@@ -98,16 +98,16 @@ public class quitarcontrol : MonoBehaviour
 	public void Moving ()
 	{
 		Haciendocosas = false;
-		for (var go = 0; go < NivelARotarASuSitio.Length; go ++) {
+		for (var i = 0; i < NivelARotarASuSitio.Length; i ++) {
 	
 		  // The Slerp factor is total game time times VelocidadDeRegreso, so it grows as the game
 		  // runs: at 100 seconds with 0.0001, each frame covers 1% of the remaining turn.
-		  NivelARotarASuSitio[go].transform.rotation = Quaternion.Slerp(NivelARotarASuSitio[go].transform.rotation, originalRotationValue, tiempecico * VelocidadDeRegreso);
-		 var stop = NivelARotarASuSitio[go].GetComponent(typeof(PlayerControls)) as PlayerControls;
+		  NivelARotarASuSitio[i].transform.rotation = Quaternion.Slerp(NivelARotarASuSitio[i].transform.rotation, originalRotationValue, tiempecico * VelocidadDeRegreso);
+		 var pc = NivelARotarASuSitio[i].GetComponent(typeof(PlayerControls)) as PlayerControls;
 		 // Each piece must carry a PlayerControls, whose euler is zeroed every frame while the
 		 // reset runs.
-		 stop.euler = Vector3.zero;
-		    if (NivelARotarASuSitio[go].transform.rotation != originalRotationValue) {
+		 pc.euler = Vector3.zero;
+		    if (NivelARotarASuSitio[i].transform.rotation != originalRotationValue) {
 				// The reset goes on until every piece matches identity.
 				Haciendocosas = true;	
 			}

@@ -26,8 +26,8 @@ public class AbrirPuerta : MonoBehaviour {
 	}
 	
 	void MoverPuerta () {
-		var rotationX = this.transform.rotation.eulerAngles.z;
-		this.transform.rotation = Quaternion.AngleAxis(rotationX + (Time.deltaTime * this.RotacionGradosPorSegundo), Vector3.forward);
+		var rotationZ = this.transform.rotation.eulerAngles.z;
+		this.transform.rotation = Quaternion.AngleAxis(rotationZ + (Time.deltaTime * this.RotacionGradosPorSegundo), Vector3.forward);
 		this.totalRotation += Time.deltaTime * RotacionGradosPorSegundo;
 	}
 }

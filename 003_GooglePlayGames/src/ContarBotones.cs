@@ -9,15 +9,15 @@ public class ContarBotones : MonoBehaviour {
 
 	void Start()
 	{
-		var player = GameObject.FindWithTag("Nivel");
-		if(player != null)
-			variables = player.GetComponent(typeof(Variables)) as Variables;
+		var nivel = GameObject.FindWithTag("Nivel");
+		if(nivel != null)
+			variables = nivel.GetComponent(typeof(Variables)) as Variables;
 		if(variables == null){
 			Debug.Log("Cannot find 'Variables' script");
 		}
-		var player2 = GameObject.FindWithTag("flecha");
-		if(player2 != null)
-			flechasube = player2.GetComponent(typeof(FlechaSubeContador)) as FlechaSubeContador;
+		var flecha = GameObject.FindWithTag("flecha");
+		if(flecha != null)
+			flechasube = flecha.GetComponent(typeof(FlechaSubeContador)) as FlechaSubeContador;
 		if(flechasube == null){
 			Debug.Log("Cannot find 'flechasube' script");
 		}

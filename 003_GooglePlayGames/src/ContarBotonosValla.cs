@@ -16,9 +16,9 @@ public class ContarBotonosValla : MonoBehaviour {
 		if(variables == null){
 			Debug.Log("Cannot find 'Variables' script");
 		}
-		var player2 = GameObject.FindWithTag("puerta");
-		if(player2 != null)
-			Vayasube = player2.GetComponent(typeof(VayaSube)) as VayaSube;
+		var puerta = GameObject.FindWithTag("puerta");
+		if(puerta != null)
+			Vayasube = puerta.GetComponent(typeof(VayaSube)) as VayaSube;
 		if(Vayasube == null){
 			Debug.Log("Cannot find 'Vayasube' script");
 		}

@@ -6,9 +6,9 @@ public class FlechaSubeContador : MonoBehaviour {
 
 	void Start()
 	{
-		var player = GameObject.FindWithTag("Nivel");
-		if(player != null)
-			variables = player.GetComponent(typeof(Variables)) as Variables;
+		var nivel = GameObject.FindWithTag("Nivel");
+		if(nivel != null)
+			variables = nivel.GetComponent(typeof(Variables)) as Variables;
 		if(variables == null){
 			Debug.Log("Cannot find 'Variables' script");
 		}

@@ -17,11 +17,11 @@ public class Girarla : MonoBehaviour {
 	{
 		if (Mathf.Abs(totalRotation) < Mathf.Abs(RotacionCuantoRota)) 
 		{
-			MoverPuerta ();
+			GirarCamara ();
 		}
 	}	
 	
-	void MoverPuerta () {
+	void GirarCamara () {
 
 		var rotationY = CamaraRotar.transform.rotation.eulerAngles.y;
 		CamaraRotar.transform.rotation = Quaternion.AngleAxis(rotationY + (Time.deltaTime * RotacionGradosPorSegundo), Vector3.up);

@@ -27,9 +27,9 @@ public class chafar : PimpedMonoBehaviour {
 		if(gameController == null){
 			Debug.Log("Cannot find 'GameController' script");
 		}
-		var gc2 = GameObject.FindWithTag("Player");
-		if(gc2 != null)
-			tipodebola = gc2.GetComponent(typeof(TipoDeBola)) as TipoDeBola;
+		var player = GameObject.FindWithTag("Player");
+		if(player != null)
+			tipodebola = player.GetComponent(typeof(TipoDeBola)) as TipoDeBola;
 		if(tipodebola == null){
 			Debug.Log("Cannot find 'TipoDeBola' script");
 		}
