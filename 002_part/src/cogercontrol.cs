@@ -58,7 +58,7 @@ public partial class cogercontrol : MonoBehaviour
             while (iterator.MoveNext())
             {
                 Transform child = (Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform));
-                SetLayerRecursively(child.gameObject, 2);
+                SetLayerRecursively(child.gameObject, newLayer);
                 UnityRuntimeServices.Update(iterator, child);
             }
         }
@@ -83,7 +83,7 @@ public partial class cogercontrol : MonoBehaviour
             while (iterator.MoveNext())
             {
                 Transform child = (Transform) RuntimeServices.Coerce(iterator.Current, typeof(Transform));
-                SetLayerRecursively2(child.gameObject, 0);
+                SetLayerRecursively2(child.gameObject, newLayer);
                 UnityRuntimeServices.Update(iterator, child);
             }
         }

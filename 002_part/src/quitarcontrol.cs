@@ -46,7 +46,7 @@ public class quitarcontrol : MonoBehaviour
 		    
 			// Recurses into every child whatever its own tag, so tagged objects nested under
 			// untagged ones are still reached.
-			SetLayerRecursively (child.gameObject, 2);
+			SetLayerRecursively (child.gameObject, newLayer);
 		
 		}
 	}
@@ -68,7 +68,7 @@ public class quitarcontrol : MonoBehaviour
 		while (children.MoveNext()) {
 		    var child = children.Current as Transform;
 		    
-			SetLayerRecursively2 (child.gameObject, 0);
+			SetLayerRecursively2 (child.gameObject, newLayer);
 		
 		}
 	}
