@@ -30,8 +30,7 @@ public class vagoneta : MonoBehaviour
 	public IEnumerator MoveObject (Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
 	    var i= 0.0f;
-	    var 
-	    rate= 1.0f/time;
+	    var rate= 1.0f/time;
 	    while (i < 1.0f) {
 	        // Lerp clamps i to 1, so the last frame lands exactly on endPos; with time 3, i
 	        // reaches 0.5 after 1.5 seconds.
